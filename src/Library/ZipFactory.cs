@@ -10,7 +10,7 @@ namespace Library
         private string m_FileNameZipped;	//压缩后的文件名
         private string m_ZIPToFolder;	//解压缩路径
         private string m_FiltrName;     //排除文件类型
-        private ICSharpCode.SharpZipLib.Checksums.Crc32 m_Crc;
+        private ICSharpCode.SharpZipLib.Checksum.Crc32 m_Crc;
         /// <summary>
         /// 将要压缩的文件
         /// </summary>
@@ -81,7 +81,7 @@ namespace Library
             try
             {
                 //计算文件的 CRC 信息
-                this.m_Crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                this.m_Crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 
                 // The archive is created once the folder has at least one file, even if no file
                 // passes the filter below. In that case the archive has no entries.

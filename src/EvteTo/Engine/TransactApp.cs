@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using EvteTo.Library;
-using EvteTo.Model;
+using Model;
 using Library;
 
 namespace EvteTo.Engine

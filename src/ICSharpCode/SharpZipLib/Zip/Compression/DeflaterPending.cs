@@ -1,6 +1,6 @@
 #if !COMPACT_FRAMEWORK && !FX11
 using System;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace ICSharpCode.SharpZipLib.Zip.Compression
 {

@@ -1,0 +1,7 @@
+namespace EvteTo.Interface
+{
+    public interface IBase_Job
+    {
+        void Start_Job();
+    }
+}

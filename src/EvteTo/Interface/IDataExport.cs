@@ -1,0 +1,6 @@
+namespace EvteTo.Interface
+{
+    public interface IDataExport
+    {
+    }
+}
