@@ -160,7 +160,7 @@ class Reader:
 
 # ---------------------------------------------------------------- SQL translation
 
-STATEMENT_START = re.compile(r'\s*\n\s*(?=(SELECT|INSERT|UPDATE|DELETE|SET|BEGIN|COMMIT|ROLLBACK)\b)', re.I)
+STATEMENT_START = re.compile(r'\s*\n\s*(?=(SELECT|INSERT|UPDATE|DELETE)\b)', re.I)
 TOP = re.compile(r'^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*', re.I)
 IDENTITY = re.compile(r'CONVERT\s*\(\s*Int\s*,\s*(SCOPE_IDENTITY\(\)|@@IDENTITY)\s*\)', re.I)
 
@@ -442,6 +442,7 @@ class Session(socketserver.BaseRequestHandler):
                     command = {'INSERT': CMD_INSERT, 'UPDATE': CMD_UPDATE, 'DELETE': CMD_DELETE}.get(verb, 0)
                     reply += done(token, more | DONE_COUNT, command, max(cursor.rowcount, 0))
             except (sqlite3.Error, ValueError) as e:
+                print('error: %s in: %s' % (e, statement), flush=True)
                 return reply + error_token(50000, str(e)) + done(token, DONE_ERROR, 0, 0) + trailer
         return reply + trailer
 

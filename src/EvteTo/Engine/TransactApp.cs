@@ -25,10 +25,10 @@ namespace EvteTo.Engine
             List<BADataIndex> BAIndex = new List<BADataIndex>();
             FileValidate PreviousFileValidate = new FileValidate();
             string ExportDir = SysConfig.BaseConfig.ExportDir;
-            // The relative folder for this month, for example "<year>\3\" for March. The month is
+            // The relative folder for this month, for example "<year>\3\" for March on Windows (the platform's separator). The month is
             // not zero-padded. Logs store this value in FileFolder so later retries can find the
             // file again.
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
@@ -455,7 +455,7 @@ namespace EvteTo.Engine
             Message = string.Empty;
             string zipFile = string.Empty;
             string ExportDir = SysConfig.BaseConfig.ExportDir;
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
@@ -858,7 +858,7 @@ namespace EvteTo.Engine
         {
             Message = string.Empty;
             string ExportDir = SysConfig.BaseConfig.ExportDir;
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
@@ -1055,7 +1055,7 @@ namespace EvteTo.Engine
         public void DataImport()
         {
             string ImportDir = SysConfig.BaseConfig.ImportDir;
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
@@ -1672,7 +1672,7 @@ namespace EvteTo.Engine
         {
             Message = string.Empty;
             string ImportDir = SysConfig.BaseConfig.ImportDir;
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
@@ -2271,7 +2271,7 @@ namespace EvteTo.Engine
         {
             Message = string.Empty;
             string ImportDir = SysConfig.BaseConfig.ImportDir;
-            string YearMonth = DateTime.Now.Year + @"\" + DateTime.Now.Month + @"\";
+            string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
