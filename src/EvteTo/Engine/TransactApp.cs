@@ -1071,10 +1071,9 @@ namespace EvteTo.Engine
                 try
                 {
                     WebService.GZFWPT_WW_WebService.ReceiveDataServiceService webservice = new WebService.GZFWPT_WW_WebService.ReceiveDataServiceService(SysConfig.BaseConfig.GZFWPT_WW_WebService);
-                    // Resumes from the highest AuditNum logged so far. FirstOrDefault() on an
-                    // empty Sys_Log gives null, and reading AuditNum from it throws into the catch
-                    // below.
-                    int? auditNum = context.Sys_Log.OrderByDescending(c => c.AuditNum).FirstOrDefault().AuditNum;
+                    // Resumes from the highest AuditNum logged so far; null when none is logged,
+                    // an empty Sys_Log included.
+                    int? auditNum = context.Sys_Log.OrderByDescending(c => c.AuditNum).Select(c => c.AuditNum).FirstOrDefault();
                     if (!auditNum.HasValue)
                     {
                         // With no AuditNum yet, the start is the count of non-deleted logs minus
@@ -1688,7 +1687,7 @@ namespace EvteTo.Engine
                 try
                 {
                     WebService.GZFWPT_WW_WebService.ReceiveDataServiceService webservice = new WebService.GZFWPT_WW_WebService.ReceiveDataServiceService(SysConfig.BaseConfig.GZFWPT_WW_WebService);
-                    int? auditNum = context.Sys_Log.OrderByDescending(c => c.AuditNum).FirstOrDefault().AuditNum;
+                    int? auditNum = context.Sys_Log.OrderByDescending(c => c.AuditNum).Select(c => c.AuditNum).FirstOrDefault();
                     if (!auditNum.HasValue)
                     {
                         auditNum = context.Sys_Log.Where(c => c.Deleted == (char)eDeleted.否).Count() - 2000;
