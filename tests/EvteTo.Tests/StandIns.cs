@@ -63,6 +63,7 @@ namespace EvteTo.Tests
                     File.Delete(file);
                 }
             }
+            File.Delete(Path.Combine(Run, "ftp", "state.json"));
             FileFactory.FolderDelete(BaseConfig.ExportDir);
             FileFactory.FolderDelete(BaseConfig.ImportDir);
             BADataContextDataContext context = Context();

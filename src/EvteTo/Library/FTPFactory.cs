@@ -63,9 +63,12 @@ namespace EvteTo.Library
         {
             using (FtpWebResponse response = Open(new Uri(this.uri, remoteName), WebRequestMethods.Ftp.DownloadFile))
             using (Stream stream = response.GetResponseStream())
-            using (FileStream file = File.Create(localFolder + localName))
             {
-                stream.CopyTo(file);
+                FileFactory.FolderCreate(localFolder);
+                using (FileStream file = File.Create(localFolder + localName))
+                {
+                    stream.CopyTo(file);
+                }
             }
         }
 
