@@ -26,8 +26,8 @@ namespace EvteTo.Engine
             FileValidate PreviousFileValidate = new FileValidate();
             string ExportDir = SysConfig.BaseConfig.ExportDir;
             // The relative folder for this month, for example "<year>\3\" for March on Windows
-            // (the platform's separator). The month is not zero-padded. Logs store this value in FileFolder so later retries can find the
-            // file again.
+            // (the platform's separator). The month is not zero-padded. Logs store this value in
+            // FileFolder so later retries can find the file again.
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
             string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
