@@ -87,6 +87,7 @@ namespace Library
                 // passes the filter below. In that case the archive has no entries.
                 this.m_ZipOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(this.m_FileNameZipped));
                 this.m_ZipOutputStream.SetLevel(6);	//压缩级别 (0-9)
+                System.Collections.Generic.List<string> zipped = new System.Collections.Generic.List<string>();
 
                 foreach (string file in filenames)
                 {
@@ -113,13 +114,13 @@ namespace Library
 
                         this.m_ZipOutputStream.PutNextEntry(entry);
                         this.m_ZipOutputStream.Write(buffer, 0, buffer.Length);
-                        // Each source file is deleted as soon as it is written into the archive.
-                        // If a later file fails, the earlier ones are already gone.
-                        FileFactory.FileDelete(file);
+                        zipped.Add(file);
                     }
                 }
                 // If an exception skips this call, the output stream stays open until Dispose.
                 this.CloseZipFile();
+                // The source files are deleted only once the archive is complete.
+                zipped.ForEach(FileFactory.FileDelete);
             }
             catch (Exception ex)
             {
@@ -163,9 +164,13 @@ namespace Library
                         this.CloseZipFile();
                         throw new Exception("压缩包内文件路径超出解压缩目录：" + entry.Name);
                     }
-                    // No directories are created, so an entry inside a subfolder that does not
-                    // exist makes File.Create throw. An existing file with the same name is
-                    // overwritten.
+                    // The entry's folder is created; a folder entry has nothing more to write. An
+                    // existing file with the same name is overwritten.
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
+                    if (entry.IsDirectory)
+                    {
+                        continue;
+                    }
                     System.IO.FileStream fileStream = System.IO.File.Create(targetPath);
                     int size = 2048;
                     byte[] buffer = new byte[2048];
@@ -187,6 +192,7 @@ namespace Library
             }
             catch (Exception ex)
             {
+                this.CloseZipFile();
                 throw ex;
             }
         }

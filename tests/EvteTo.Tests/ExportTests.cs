@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EvteTo.Engine;
@@ -110,6 +111,75 @@ namespace EvteTo.Tests
         }
 
         [Fact]
+        public void A_batch_that_fails_before_its_package_leaves_its_records_pending()
+        {
+            StandIns.Reset();
+            List<string> records = StandIns.SeedRecords(2);
+            BADataContextDataContext context = StandIns.Context();
+            // The older record, taken last, names a group that has no sys_Group row.
+            context.T_Record_Info.Single(r => r.Beian_No == records[0]).group_ID = 2;
+            context.SubmitChanges();
+
+            Assert.ThrowsAny<Exception>(() => new TransactApp().DataExport());
+            string message;
+            Assert.Equal(-1, new TransactApp().ManualDataExport("admin", "管理员", out message));
+
+            Assert.All(StandIns.Context().T_Record_Info, r => Assert.Equal("0", r.prep_field5));
+        }
+
+        [Fact]
+        public void A_failed_upload_keeps_its_month_folder_and_is_retried_from_it()
+        {
+            StandIns.Reset();
+            StandIns.SeedRecords(1);
+            string old = StandIns.Setting("FtpUploadFilePath", "/missing/");
+            try
+            {
+                new TransactApp().DataExport();
+            }
+            finally
+            {
+                StandIns.Setting("FtpUploadFilePath", old);
+            }
+            BADataContextDataContext context = StandIns.Context();
+            Sys_Log failed = context.Sys_Log.Single();
+            Assert.Equal((char)eFTPType.失败, failed.IsFTP);
+            Assert.Equal(StandIns.YearMonth, failed.FileFolder);
+
+            // A month later: the package lies in last month's folder and one more record is pending.
+            DateTime earlier = DateTime.Now.AddMonths(-1);
+            string lastMonth = earlier.Year + Path.DirectorySeparatorChar.ToString() + earlier.Month + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(BaseConfig.ExportDir + lastMonth);
+            File.Move(BaseConfig.ExportDir + StandIns.YearMonth + failed.FileName, BaseConfig.ExportDir + lastMonth + failed.FileName);
+            failed.FileFolder = lastMonth;
+            context.T_Record_Info.Single().prep_field5 = "0";
+            context.SubmitChanges();
+
+            new TransactApp().DataExport();
+
+            Sys_Log log = StandIns.Context().Sys_Log.Single(c => c.ID == failed.ID);
+            Assert.Equal((char)eFTPType.成功, log.IsFTP);
+            Assert.Equal(lastMonth, log.FileFolder);
+            Assert.True(File.Exists(Path.Combine(StandIns.Upload, failed.FileName)));
+        }
+
+        [Fact]
+        public void A_retried_report_that_the_platform_refuses_stays_failed()
+        {
+            BADataContextDataContext context = StandIns.Reset();
+            Sys_Log failed = StandIns.Log((char)eLogType.数据导出, (char)eFTPType.成功, (char)eWebServiceState.失败, "missing.zip");
+            context.Sys_Log.InsertOnSubmit(failed);
+            context.SubmitChanges();
+            StandIns.SeedRecords(1);
+
+            new TransactApp().DataExport();
+
+            Sys_Log log = StandIns.Context().Sys_Log.Single(c => c.ID == failed.ID);
+            Assert.Equal((char)eWebServiceState.失败, log.IsWebService);
+            Assert.Equal(2, log.ServiceFailedNum);
+        }
+
+        [Fact]
         public void Number_sets_the_batch_size_and_star_takes_all()
         {
             string old = StandIns.Setting("Number", "2");
@@ -138,6 +208,44 @@ namespace EvteTo.Tests
             Assert.Equal("NAAAAAAAAAAG", BaseConfig.AddSec("ab"));
             Assert.Equal("", BaseConfig.AddSec(""));
             Assert.Equal(13, BaseConfig.AddSec("abcdefghijklm").Length);
+        }
+
+        [Fact]
+        public void Zip_keeps_its_files_when_one_cannot_be_read()
+        {
+            string folder = Path.Combine(StandIns.Run, "zip") + Path.DirectorySeparatorChar;
+            EvteTo.Library.FileFactory.FolderDelete(folder);
+            EvteTo.Library.FileFactory.FolderCreate(folder);
+            foreach (string name in new[] { "P-1.xml", "P-2.xml", "P-3.xml" })
+            {
+                File.WriteAllText(folder + name, name);
+            }
+
+            using (File.Open(folder + "P-2.xml", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.ThrowsAny<Exception>(() => new global::Library.ZipFactory { FolderToZIP = folder, FileNameZipped = folder + "P.zip", FiltrName = "P-" }.Zip());
+            }
+
+            Assert.All(new[] { "P-1.xml", "P-2.xml", "P-3.xml" }, name => Assert.True(File.Exists(folder + name), name));
+        }
+
+        [Fact]
+        public void UnZip_makes_the_folders_of_its_entries()
+        {
+            string folder = Path.Combine(StandIns.Run, "unzip") + Path.DirectorySeparatorChar;
+            EvteTo.Library.FileFactory.FolderDelete(folder);
+            EvteTo.Library.FileFactory.FolderCreate(folder);
+            string zip = Path.Combine(StandIns.Run, "folders.zip");
+            using (ZipOutputStream output = new ZipOutputStream(File.Create(zip)))
+            {
+                output.PutNextEntry(new ZipEntry("sub/"));
+                output.PutNextEntry(new ZipEntry("sub/a.xml"));
+                output.Write(new byte[] { 1 }, 0, 1);
+            }
+
+            new global::Library.ZipFactory { ZIPToFolder = folder, FileNameZipped = zip }.UnZip();
+
+            Assert.True(File.Exists(Path.Combine(folder, "sub", "a.xml")));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using EvteTo.Engine;
 using EvteTo.SysConfig;
@@ -119,6 +120,48 @@ namespace EvteTo.Tests
             Sys_Log log = StandIns.Context().Sys_Log.Single(c => c.ID == failed.ID);
             Assert.Equal(BaseConfig.FailedNum, log.FTPFailedNum);
             Assert.Equal((char)eISFQ.是, log.ISFQ);
+        }
+
+        [Fact]
+        public void A_retried_download_that_cannot_be_read_stays_failed()
+        {
+            BADataContextDataContext context = StandIns.Reset();
+            File.WriteAllText(Path.Combine(StandIns.Reply, "R-006.zip"), "not a zip");
+            Sys_Log failed = StandIns.Log((char)eLogType.数据导入, (char)eFTPType.失败, (char)eWebServiceState.成功, "R-006.zip");
+            context.Sys_Log.InsertOnSubmit(failed);
+            context.SubmitChanges();
+
+            new TransactApp().DataImport();
+            Assert.Equal((char)eFTPType.失败, StandIns.Context().Sys_Log.Single().IsFTP);
+
+            string message;
+            new TransactApp().ManualDataImport("admin", "管理员", out message);
+            Assert.Equal((char)eFTPType.失败, StandIns.Context().Sys_Log.Single().IsFTP);
+
+            EvteTo.Library.FileFactory.FolderDelete(BaseConfig.ImportDir);
+            Assert.False(new TransactApp().AfreshDownload(failed.ID, "admin", "管理员", out message));
+            Sys_Log log = StandIns.Context().Sys_Log.Single();
+            Assert.Equal((char)eFTPType.失败, log.IsFTP);
+            Assert.Equal(4, log.FTPFailedNum);
+        }
+
+        [Fact]
+        public void A_new_package_that_cannot_be_read_is_logged_for_a_retry()
+        {
+            StandIns.Reset();
+            File.WriteAllText(Path.Combine(StandIns.Reply, "R-007.zip"), "not a zip");
+
+            new TransactApp().DataImport();
+
+            Sys_Log log = StandIns.Context().Sys_Log.Single();
+            Assert.Equal("R-007.zip", log.FileName);
+            Assert.Equal((char)eFTPType.失败, log.IsFTP);
+            Assert.Equal(1, log.AuditNum);
+
+            File.WriteAllText(Path.Combine(StandIns.Reply, "R-008.zip"), "not a zip");
+            string message;
+            Assert.Equal(-1, new TransactApp().ManualDataImport("admin", "管理员", out message));
+            Assert.Equal((char)eFTPType.失败, StandIns.Context().Sys_Log.Single(c => c.FileName == "R-008.zip").IsFTP);
         }
 
         [Fact]

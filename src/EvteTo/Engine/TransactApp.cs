@@ -92,11 +92,11 @@ namespace EvteTo.Engine
                         G_CName = context.sys_Group.Where(c => c.GroupID == record.group_ID).FirstOrDefault().G_CName
                     };
                     BAIndex.Add(bai);
-                    // Each record is marked as exported and committed one by one. The next query
-                    // then skips it, even if the package, FTP or web-service steps fail later for
-                    // this batch.
+                    // Each record is marked as exported here and committed with the package's
+                    // log. The next query then skips it, even if the FTP or web-service steps fail
+                    // later for this batch; a failure before the package is logged leaves it
+                    // pending.
                     record.prep_field5 = "1";
-                    context.SubmitChanges();
                     no++;
                 }
 
@@ -220,6 +220,7 @@ namespace EvteTo.Engine
                                 SJJSSJ = FirstTime,
                                 ChgTime = DateTime.Now,
                                 FileName = zipFile,
+                                FileFolder = YearMonth,
                                 Message = "FTP连接失败",
                                 Exception = sFTPStackTrace,
                                 Remark = "【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP连接失败。",
@@ -233,8 +234,8 @@ namespace EvteTo.Engine
                         }
 
                         // Earlier packages with a failed FTP upload that are not yet abandoned get
-                        // retried before the new one. They are looked up in the current month
-                        // folder, not in their own FileFolder.
+                        // retried before the new one. They are looked up in their own FileFolder,
+                        // or in the current month folder when the log has none.
                         List<Sys_Log> sysAllLogs = context.Sys_Log
                             .Where(c => c.IsFTP == (char)eFTPType.失败 && c.Logtype == (char)eLogType.数据导出 && c.ISFQ == (char)eISFQ.否)
                             .OrderByDescending(c => c.Logdate).ToList();
@@ -243,15 +244,16 @@ namespace EvteTo.Engine
                         {
                             foreach (Sys_Log item in sysAllLogs)
                             {
+                                string folder = string.IsNullOrEmpty(item.FileFolder) ? YearMonth : item.FileFolder;
                                 try
                                 {
-                                    ftp.UploadFile(ExportDir + YearMonth + item.FileName, item.FileName, true);
+                                    ftp.UploadFile(ExportDir + folder + item.FileName, item.FileName, true);
                                     item.IsFTP = (char)eFTPType.成功;
                                     item.ChgTime = DateTime.Now;
                                     item.Message = "FTP上传文件成功";
                                     item.Remark = item.Remark + "</br>【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP上传文件成功。";
                                     item.Exception = string.Empty;
-                                    item.FileFolder = YearMonth;
+                                    item.FileFolder = folder;
                                 }
                                 catch (Exception ex)
                                 {
@@ -321,6 +323,7 @@ namespace EvteTo.Engine
                                 SJJSSJ = FirstTime,
                                 ChgTime = DateTime.Now,
                                 FileName = zipFile,
+                                FileFolder = YearMonth,
                                 Message = "FTP上传文件失败",
                                 Exception = ex.StackTrace,
                                 Remark = "【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP上传文件失败。",
@@ -361,15 +364,18 @@ namespace EvteTo.Engine
                             return;
                         }
 
-                        // In this retry pass any call that does not throw counts as success,
-                        // whatever value it returns.
+                        // In this retry pass, as for the new package below, only a return value
+                        // of 1 counts as success; any other value is handled as a failed call.
                         if (sysWebServiceAllLogs.Count > 0)
                         {
                             foreach (Sys_Log item in sysWebServiceAllLogs)
                             {
                                 try
                                 {
-                                    webservice.fileInfoUpload(item.FileName, SysConfig.BaseConfig.BADetailCode);
+                                    if (webservice.fileInfoUpload(item.FileName, SysConfig.BaseConfig.BADetailCode) != 1)
+                                    {
+                                        throw new Exception("返回-1失败");
+                                    }
                                     item.IsWebService = (char)eWebServiceState.成功;
                                     item.ChgTime = DateTime.Now;
                                     item.Message = "FTP上传文件成功,WebService调用成功";
@@ -512,10 +518,9 @@ namespace EvteTo.Engine
                         G_CName = context.sys_Group.Where(c => c.GroupID == record.group_ID).FirstOrDefault().G_CName
                     };
                     BAIndex.Add(bai);
-                    // As in the automatic export, each record is committed as exported before the
-                    // package exists. A later failure returns -1 but leaves these records marked.
+                    // As in the automatic export, the records are committed as exported with the
+                    // package's log.
                     record.prep_field5 = "1";
-                    context.SubmitChanges();
                     no++;
                 }
                 #endregion
@@ -611,6 +616,7 @@ namespace EvteTo.Engine
                             SJJSSJ = FirstTime,
                             ChgTime = DateTime.Now,
                             FileName = zipFile,
+                            FileFolder = YearMonth,
                             Message = "FTP连接失败",
                             Exception = sFTPStackTrace,
                             Remark = "【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP连接失败。",
@@ -632,15 +638,16 @@ namespace EvteTo.Engine
                     {
                         foreach (Sys_Log item in sysAllLogs)
                         {
+                            string folder = string.IsNullOrEmpty(item.FileFolder) ? YearMonth : item.FileFolder;
                             try
                             {
-                                ftp.UploadFile(ExportDir + YearMonth + item.FileName, item.FileName, true);
+                                ftp.UploadFile(ExportDir + folder + item.FileName, item.FileName, true);
                                 item.IsFTP = (char)eFTPType.成功;
                                 item.ChgTime = DateTime.Now;
                                 item.Message = "FTP上传文件成功";
                                 item.Remark = item.Remark + "</br>【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP上传文件成功。";
                                 item.Exception = string.Empty;
-                                item.FileFolder = YearMonth;
+                                item.FileFolder = folder;
                             }
                             catch (Exception ex)
                             {
@@ -703,6 +710,7 @@ namespace EvteTo.Engine
                             SJJSSJ = FirstTime,
                             ChgTime = DateTime.Now,
                             FileName = zipFile,
+                            FileFolder = YearMonth,
                             Message = "FTP上传文件失败",
                             Exception = ex.StackTrace,
                             Remark = "【" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "】 FTP上传文件失败。",
@@ -1262,6 +1270,7 @@ namespace EvteTo.Engine
                                     ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
                                     fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
                                     validate = (FileValidate)(ser.ReadObject(fs));
+                                    fs.Close();
                                 }
 
                                 ser = new System.Runtime.Serialization.DataContractSerializer(GAXxData.GetType());
@@ -1374,8 +1383,6 @@ namespace EvteTo.Engine
                                         }
                                     }
                                 }
-                                // Only the stream opened last, the GGSJ file, is closed here. The
-                                // validate stream is replaced earlier without being closed.
                                 fs.Close();
                                 context.T_Notice_Info.InsertAllOnSubmit(notices);
                                 item.SJQSSJ = LastTime1;
@@ -1413,6 +1420,7 @@ namespace EvteTo.Engine
                             }
                             catch (Exception ex)
                             {
+                                item.IsFTP = (char)eFTPType.失败;
                                 item.FTPFailedNum = item.FTPFailedNum + 1;
                                 item.ChgTime = DateTime.Now;
                                 item.Message = "FTP下载文件失败";
@@ -1443,9 +1451,35 @@ namespace EvteTo.Engine
                         var log = context.Sys_Log.Where(c => c.Logtype == (char)eLogType.数据导入 && c.IsWebService == (char)eWebServiceState.成功 && c.FileName == fileName).OrderByDescending(c => c.Logdate).FirstOrDefault();
                         if (log == null && !File.Exists(loacalFile))
                         {
+                            List<XFJD_FLWSB_YGFWGA> GAXxData = new List<XFJD_FLWSB_YGFWGA>();
+                            List<T_Notice_Info> notices = new List<T_Notice_Info>();
+                            string tmpfilename = fileName.Substring(0, fileName.LastIndexOf('.'));
+
+                            System.Runtime.Serialization.DataContractSerializer ser = null;
+                            FileStream fs = null;
+                            FileValidate validate = new FileValidate();
                             try
                             {
                                 ftp.DownloadFile(fileName, ImportDir + YearMonth, fileName);
+                                #region 解压
+                                ZipFactory zf = new ZipFactory();
+                                zf.ZIPToFolder = ImportDir + YearMonth;
+                                zf.FileNameZipped = loacalFile;
+                                zf.UnZip();
+                                #endregion
+
+                                if (File.Exists(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml"))
+                                {
+                                    ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
+                                    fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
+                                    validate = (FileValidate)(ser.ReadObject(fs));
+                                    fs.Close();
+                                }
+                                GAXxData = new List<XFJD_FLWSB_YGFWGA>();
+                                notices = new List<T_Notice_Info>();
+                                ser = new System.Runtime.Serialization.DataContractSerializer(GAXxData.GetType());
+                                fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-GGSJ.xml");
+                                GAXxData = (List<XFJD_FLWSB_YGFWGA>)(ser.ReadObject(fs));
                             }
                             catch (Exception ex)
                             {
@@ -1472,36 +1506,12 @@ namespace EvteTo.Engine
                                 };
                                 context.Sys_Log.InsertOnSubmit(log1);
                                 context.SubmitChanges();
-                                // One failed download ends the whole run. Later rows in the list
+                                // A package that fails to download, unzip or read is logged for
+                                // the retry pass and ends the whole run. Later rows in the list
                                 // are picked up again next time by AuditNum.
                                 return;
                                 #endregion
                             }
-                            #region 解压
-                            ZipFactory zf = new ZipFactory();
-                            zf.ZIPToFolder = ImportDir + YearMonth;
-                            zf.FileNameZipped = loacalFile;
-                            zf.UnZip();
-                            #endregion
-
-                            List<XFJD_FLWSB_YGFWGA> GAXxData = new List<XFJD_FLWSB_YGFWGA>();
-                            List<T_Notice_Info> notices = new List<T_Notice_Info>();
-                            string tmpfilename = fileName.Substring(0, fileName.LastIndexOf('.'));
-
-                            System.Runtime.Serialization.DataContractSerializer ser = null;
-                            FileStream fs = null;
-                            FileValidate validate = new FileValidate();
-                            if (File.Exists(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml"))
-                            {
-                                ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
-                                fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
-                                validate = (FileValidate)(ser.ReadObject(fs));
-                            }
-                            GAXxData = new List<XFJD_FLWSB_YGFWGA>();
-                            notices = new List<T_Notice_Info>();
-                            ser = new System.Runtime.Serialization.DataContractSerializer(GAXxData.GetType());
-                            fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-GGSJ.xml");
-                            GAXxData = (List<XFJD_FLWSB_YGFWGA>)(ser.ReadObject(fs));
 
                             DateTime FirstTime = DateTime.Now;
                             DateTime LastTime = DateTime.Now;
@@ -1856,6 +1866,7 @@ namespace EvteTo.Engine
                                     ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
                                     fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
                                     validate = (FileValidate)(ser.ReadObject(fs));
+                                    fs.Close();
                                 }
                                 GAXxData = new List<XFJD_FLWSB_YGFWGA>();
                                 notices = new List<T_Notice_Info>();
@@ -1983,6 +1994,7 @@ namespace EvteTo.Engine
                             }
                             catch (Exception ex)
                             {
+                                item.IsFTP = (char)eFTPType.失败;
                                 item.FTPFailedNum = item.FTPFailedNum + 1;
                                 item.ChgTime = DateTime.Now;
                                 item.Message = "FTP下载文件失败";
@@ -2015,10 +2027,35 @@ namespace EvteTo.Engine
                             // Counted before the download, so a failed download also counts. That
                             // path returns -1 anyway.
                             iOperNum++;
+                            List<XFJD_FLWSB_YGFWGA> GAXxData = new List<XFJD_FLWSB_YGFWGA>();
+                            List<T_Notice_Info> notices = new List<T_Notice_Info>();
+                            string tmpfilename = fileName.Substring(0, fileName.LastIndexOf('.'));
+
+                            System.Runtime.Serialization.DataContractSerializer ser = null;
+                            FileStream fs = null;
+                            FileValidate validate = new FileValidate();
                             try
                             {
                                 ftp.DownloadFile(fileName, ImportDir + YearMonth, fileName);
+                                #region 解压
+                                ZipFactory zf = new ZipFactory();
+                                zf.ZIPToFolder = ImportDir + YearMonth;
+                                zf.FileNameZipped = loacalFile;
+                                zf.UnZip();
+                                #endregion
 
+                                if (File.Exists(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml"))
+                                {
+                                    ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
+                                    fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
+                                    validate = (FileValidate)(ser.ReadObject(fs));
+                                    fs.Close();
+                                }
+                                GAXxData = new List<XFJD_FLWSB_YGFWGA>();
+                                notices = new List<T_Notice_Info>();
+                                ser = new System.Runtime.Serialization.DataContractSerializer(GAXxData.GetType());
+                                fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-GGSJ.xml");
+                                GAXxData = (List<XFJD_FLWSB_YGFWGA>)(ser.ReadObject(fs));
                             }
                             catch (Exception ex)
                             {
@@ -2049,31 +2086,6 @@ namespace EvteTo.Engine
                                 return -1;
                                 #endregion
                             }
-                            #region 解压
-                            ZipFactory zf = new ZipFactory();
-                            zf.ZIPToFolder = ImportDir + YearMonth;
-                            zf.FileNameZipped = loacalFile;
-                            zf.UnZip();
-                            #endregion
-
-                            List<XFJD_FLWSB_YGFWGA> GAXxData = new List<XFJD_FLWSB_YGFWGA>();
-                            List<T_Notice_Info> notices = new List<T_Notice_Info>();
-                            string tmpfilename = fileName.Substring(0, fileName.LastIndexOf('.'));
-
-                            System.Runtime.Serialization.DataContractSerializer ser = null;
-                            FileStream fs = null;
-                            FileValidate validate = new FileValidate();
-                            if (File.Exists(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml"))
-                            {
-                                ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
-                                fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
-                                validate = (FileValidate)(ser.ReadObject(fs));
-                            }
-                            GAXxData = new List<XFJD_FLWSB_YGFWGA>();
-                            notices = new List<T_Notice_Info>();
-                            ser = new System.Runtime.Serialization.DataContractSerializer(GAXxData.GetType());
-                            fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-GGSJ.xml");
-                            GAXxData = (List<XFJD_FLWSB_YGFWGA>)(ser.ReadObject(fs));
 
                             DateTime FirstTime = DateTime.Now;
                             DateTime LastTime = DateTime.Now;
@@ -2352,6 +2364,7 @@ namespace EvteTo.Engine
                             ser = new System.Runtime.Serialization.DataContractSerializer(validate.GetType());
                             fs = File.OpenRead(ImportDir + YearMonth + tmpfilename + "-FileValidate.xml");
                             validate = (FileValidate)(ser.ReadObject(fs));
+                            fs.Close();
                         }
                         GAXxData = new List<XFJD_FLWSB_YGFWGA>();
                         notices = new List<T_Notice_Info>();
@@ -2484,6 +2497,7 @@ namespace EvteTo.Engine
                     }
                     catch (Exception ex)
                     {
+                        log.IsFTP = (char)eFTPType.失败;
                         log.FTPFailedNum = log.FTPFailedNum + 1;
                         log.ChgTime = DateTime.Now;
                         log.Message = "FTP下载文件失败";
