@@ -8,12 +8,12 @@ namespace EvteTo.Library
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/FileValidate")]
     public class FileValidate
     {
-        private string af;//前置文件信息
+        private string previousFile;//前置文件信息
         [DataMember]
         public string PreviousFile
         {
-            get { return af; }
-            set { af = value; }
+            get { return previousFile; }
+            set { previousFile = value; }
         }
     }
 }
