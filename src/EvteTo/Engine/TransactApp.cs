@@ -29,7 +29,6 @@ namespace EvteTo.Engine
             // (the platform's separator). The month is not zero-padded. Logs store this value in
             // FileFolder so later retries can find the file again.
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpUploadCon;
@@ -462,7 +461,6 @@ namespace EvteTo.Engine
             string zipFile = string.Empty;
             string ExportDir = SysConfig.BaseConfig.ExportDir;
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpUploadCon;
@@ -747,8 +745,8 @@ namespace EvteTo.Engine
                         return -1;
                     }
 
-                    // Unlike the automatic retry pass, a return value other than 1 counts here as
-                    // a failure and increases ServiceFailedNum. These changes are only saved by a
+                    // As in the automatic retry pass, a return value other than 1 counts as a
+                    // failure and increases ServiceFailedNum. These changes are only saved by a
                     // later SubmitChanges in this method.
                     if (sysWebServiceAllLogs.Count > 0)
                     {
@@ -867,7 +865,6 @@ namespace EvteTo.Engine
             Message = string.Empty;
             string ExportDir = SysConfig.BaseConfig.ExportDir;
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpUploadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpUploadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpUploadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpUploadCon;
@@ -1064,17 +1061,14 @@ namespace EvteTo.Engine
         {
             string ImportDir = SysConfig.BaseConfig.ImportDir;
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpDownloadCon;
             try
             {
                 BADataContextDataContext context = new BADataContextDataContext(SysConfig.BaseConfig.BACon);
-                string Message = string.Empty;
                 DataSet ds = new DataSet();
                 string resultStr = string.Empty;
-                string XFJDDetailCode = string.Empty;
                 #region 获取升级包列表
                 try
                 {
@@ -1682,7 +1676,6 @@ namespace EvteTo.Engine
             Message = string.Empty;
             string ImportDir = SysConfig.BaseConfig.ImportDir;
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpDownloadCon;
@@ -2283,7 +2276,6 @@ namespace EvteTo.Engine
             Message = string.Empty;
             string ImportDir = SysConfig.BaseConfig.ImportDir;
             string YearMonth = DateTime.Now.Year + Path.DirectorySeparatorChar.ToString() + DateTime.Now.Month + Path.DirectorySeparatorChar;
-            string ftpIp = SysConfig.BaseConfig.FtpDownloadAddr;
             string ftpAcc = SysConfig.BaseConfig.FtpDownloadAcc;
             string ftpPwd = SysConfig.BaseConfig.FtpDownloadPwd;
             string ftpFilePath = SysConfig.BaseConfig.FtpDownloadCon;
