@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace EvteTo.Tests
@@ -12,6 +14,12 @@ namespace EvteTo.Tests
             public void Run()
             {
                 OnStart(new string[0]);
+                // Mono 6.8 can crash when a thread is aborted while it starts or ends, so the
+                // engines, which return at once here, are let end first.
+                foreach (string name in new[] { "exportThread", "importThread" })
+                {
+                    ((Thread)typeof(Service1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).Join();
+                }
                 OnStop();
             }
         }
